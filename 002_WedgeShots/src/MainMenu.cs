@@ -157,6 +157,7 @@ namespace WedgeShots
             {
                 LicenceForm form = new LicenceForm();
                 form.ShowDialog();
+                form.Dispose();
                 if (trialFlag)
                 {
                     this.Text = "WedgeShots 評価版";
@@ -170,7 +171,7 @@ namespace WedgeShots
             minimizeIcon.Visible = false;
             detailLabel.Text = "";
             LoginCheck();
-            Task.Run(() => { DataDeleteAutoTask(); });
+            AfterAnotherFormClose();
         }
 
         private void MainManu_Shown(object sender, EventArgs e)
@@ -285,12 +286,12 @@ namespace WedgeShots
             }
 
             //置換文字の設定
-            replaceFrom1 = IniFile.Instance.iniRead("SCANNER_CONFIG", "replaceFrom1", "");
-            replaceTo1 = IniFile.Instance.iniRead("SCANNER_CONFIG", "replaceTo1", "");
-            replaceFrom2 = IniFile.Instance.iniRead("SCANNER_CONFIG", "replaceFrom2", "");
-            replaceTo2 = IniFile.Instance.iniRead("SCANNER_CONFIG", "replaceTo2", "");
-            replaceFrom3 = IniFile.Instance.iniRead("SCANNER_CONFIG", "replaceFrom3", "");
-            replaceTo3 = IniFile.Instance.iniRead("SCANNER_CONFIG", "replaceTo3", "");
+            replaceFrom1 = ControlCodeToString(IniFile.Instance.iniRead("SCANNER_CONFIG", "replaceFrom1", ""));
+            replaceTo1 = ControlCodeToString(IniFile.Instance.iniRead("SCANNER_CONFIG", "replaceTo1", ""));
+            replaceFrom2 = ControlCodeToString(IniFile.Instance.iniRead("SCANNER_CONFIG", "replaceFrom2", ""));
+            replaceTo2 = ControlCodeToString(IniFile.Instance.iniRead("SCANNER_CONFIG", "replaceTo2", ""));
+            replaceFrom3 = ControlCodeToString(IniFile.Instance.iniRead("SCANNER_CONFIG", "replaceFrom3", ""));
+            replaceTo3 = ControlCodeToString(IniFile.Instance.iniRead("SCANNER_CONFIG", "replaceTo3", ""));
 
             //データ切り出し範囲の設定
             int.TryParse(IniFile.Instance.iniRead("SCANNER_CONFIG", "dataExtractionStart", ""), out subStringFrom);

@@ -1,0 +1,103 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+using Xunit;
+
+namespace WedgeShots.Tests
+{
+    public class LicenceTests
+    {
+        // J1: a stored key that is not this machine's brings the licence dialog at the start; a
+        // wrong or empty key is refused there, and going on as the trial keeps trialFlag.
+        [Fact]
+        public void WrongKeyIsRefusedAndTheProgramStartsAsTrial()
+        {
+            TestSupport.ResetData();
+            IniFile.Instance.iniWrite("LICENCE", "licenceKey", "0123456789ABCDEF0123456789ABCDEF01234567");
+            MainMenu menu = null;
+            Form dialog = null;
+            bool stayedOpen = false;
+            // The answer runs after the Run timer's tick, so the timer can close the messages.
+            List<string> messages = TestSupport.Run(() => menu = new MainMenu(), form => form.BeginInvoke((Action)(() =>
+            {
+                dialog = form;
+                TextBox key = TestSupport.Get<TextBox>(form, "keyTextBox");
+                key.Text = "0123456789ABCDEF0123456789ABCDEF01234567";
+                TestSupport.Get<Button>(form, "authButton").PerformClick();
+                key.Text = "";
+                TestSupport.Get<Button>(form, "authButton").PerformClick();
+                stayedOpen = form.Visible;
+                TestSupport.Get<Button>(form, "trialButton").PerformClick();
+            })));
+            Assert.IsType<LicenceForm>(dialog);
+            Assert.Equal(new[] { "ライセンスキーが正しくありません", "ライセンスキーを入力してください" }, messages);
+            Assert.True(stayedOpen);
+            Assert.True(MainMenu.trialFlag);
+            Assert.Equal("WedgeShots 評価版", menu.Text);
+            Assert.Equal("0123456789ABCDEF0123456789ABCDEF01234567", IniFile.Instance.iniRead("LICENCE", "licenceKey", ""));
+            // MainMenu leaves the dialog to the GC; under Mono the message boxes it owned then
+            // fail in the finalizer when the runner exits.
+            dialog.Dispose();
+            menu.Dispose();
+        }
+
+        // J10: as the trial, reading goes on until the 30th saved read, which stops reading and
+        // ends the program with the trial-end message.
+        [Fact]
+        public void ThirtiethReadEndsTheTrial()
+        {
+            TestSupport.ResetData();
+            IniFile.Instance.iniWrite("SCANNER_CONFIG", "manufacturer", "Honeywell");
+            IniFile.Instance.iniWrite("SCANNER_CONFIG", "portName", "COM7");
+            using (Process scanner = StartScanner("Honeywell", "COM7"))
+            {
+                MainMenu menu = TestSupport.NewMainMenu();
+                TestSupport.Call(menu, "StartButton_Click", null, EventArgs.Empty);
+                Assert.False(TestSupport.Get<bool>(menu, "tickEnd"));
+
+                List<string> messages = TestSupport.Run(() =>
+                {
+                    for (int i = 0; i < 29; i++)
+                    {
+                        TestSupport.Call(menu, "SaveImage", "CODE" + i);
+                    }
+                });
+                Assert.Empty(messages);
+                Assert.Equal(29, DBUtil.GetRecordSize("READ_DATA_TABLE"));
+
+                messages = TestSupport.Run(() => TestSupport.Call(menu, "SaveImage", "CODE29"));
+                Assert.Single(messages);
+                Assert.StartsWith("評価版の読取制限回数を超えました", messages[0]);
+                Assert.Equal(30, DBUtil.GetRecordSize("READ_DATA_TABLE"));
+                Assert.True(TestSupport.Get<bool>(menu, "tickEnd"));
+                // Application.Exit closed every form; the quit it posts is taken here so that it
+                // does not end the next test's dialog.
+                Assert.True(menu.IsDisposed);
+                Application.DoEvents();
+
+                scanner.StandardInput.Close();
+                scanner.WaitForExit(5000);
+            }
+        }
+
+        /// <summary>
+        /// The scanner stand-in (stubs/scanner) on ./port, answering the maker's commands. No
+        /// picture is asked for (afterScanTakePicture is off), so it gets no image.
+        /// </summary>
+        private static Process StartScanner(string maker, string port, [CallerFilePath] string source = "")
+        {
+            string script = Path.Combine(Path.GetDirectoryName(source), "..", "..", "stubs", "scanner", "scanner_standin.py");
+            ProcessStartInfo info = new ProcessStartInfo("python3", "\"" + script + "\" --maker \"" + maker + "\" --port " + port + " --image /dev/null");
+            info.UseShellExecute = false;
+            info.RedirectStandardInput = true;
+            info.RedirectStandardOutput = true;
+            info.WorkingDirectory = Environment.CurrentDirectory;
+            Process process = Process.Start(info);
+            Console.WriteLine(process.StandardOutput.ReadLine());
+            return process;
+        }
+    }
+}
