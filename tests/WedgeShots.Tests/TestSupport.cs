@@ -20,7 +20,19 @@ namespace WedgeShots.Tests
 
         public static void ResetData()
         {
-            FileUtil.DeleteDirectory(MyAppSettings.GetSettingPath());
+            // A purge that an earlier test's window started may still be writing there.
+            for (int i = 0; ; i++)
+            {
+                try
+                {
+                    FileUtil.DeleteDirectory(MyAppSettings.GetSettingPath());
+                    break;
+                }
+                catch (IOException) when (i < 50)
+                {
+                    System.Threading.Thread.Sleep(100);
+                }
+            }
             Program.CreateDataFolder();
             MainMenu.trialFlag = true;
         }
