@@ -687,7 +687,7 @@ namespace WedgeShots
                             }));
                             // Saving runs on this worker thread while the lock is held. The next
                             // read waits until all shots and their intervals are done.
-                            SaveImage(saveData);
+                            SaveImage(preffixForSave + saveData + suffixForSave);
                         }
                     }
                     catch (Exception ex)

@@ -27,6 +27,8 @@
 #include <time.h>
 #include <unistd.h>
 
+#include "../serial.h"
+
 #define OPT_STATE_SUCCESS 0u
 #define OPT_STATE_CREATE_HANDLE_FAILURE 0x20000001u
 #define OPT_STATE_INVALID_PARAMETER 0x20000004u
@@ -53,13 +55,6 @@ static int port_fd = -1;
 static ImgProperty property = { 0, 0, 0, 0, 1, 1, 8, 1, 75, 0, 0, 0, 0 };
 static uint8_t *image;
 static uint32_t image_size;
-
-static long now_ms(void)
-{
-    struct timespec ts;
-    clock_gettime(CLOCK_MONOTONIC, &ts);
-    return ts.tv_sec * 1000L + ts.tv_nsec / 1000000L;
-}
 
 /* Reads up to len bytes of what arrives before the deadline: > 0 = count, 0 = timeout, -1 = error. */
 static int read_some(uint8_t *buf, size_t len, long deadline)
@@ -94,22 +89,6 @@ static uint32_t read_exact(uint8_t *buf, size_t len, long deadline)
         len -= (size_t)r;
     }
     return OPT_STATE_SUCCESS;
-}
-
-static int write_all(const void *data, size_t len)
-{
-    const char *p = data;
-
-    while (len > 0) {
-        ssize_t n = write(port_fd, p, len);
-        if (n < 0 && errno == EINTR)
-            continue;
-        if (n <= 0)
-            return -1;
-        p += n;
-        len -= (size_t)n;
-    }
-    return 0;
 }
 
 void OptApi_FreeCapturedData(void)
@@ -157,8 +136,6 @@ uint32_t OptApi_Open(int32_t nPort, int32_t nBaudrate, uint32_t dataBits, uint32
         { 19200, B19200 }, { 38400, B38400 }, { 57600, B57600 }, { 115200, B115200 },
     };
     speed_t speed = 0;
-    struct termios t;
-    char path[32];
     size_t i;
     int fd;
 
@@ -171,36 +148,11 @@ uint32_t OptApi_Open(int32_t nPort, int32_t nBaudrate, uint32_t dataBits, uint32
         return OPT_STATE_INVALID_PARAMETER;
 
     OptApi_Close();
-    snprintf(path, sizeof path, "./COM%d", (int)nPort);
-    fd = open(path, O_RDWR | O_NOCTTY);
-    if (fd < 0)
+    fd = serial_open(nPort, speed, dataBits == 8, stopBits == 2, (int)parity, (int)flowCtrl);
+    if (fd == -1)
         return OPT_STATE_CREATE_HANDLE_FAILURE;
-    if (tcgetattr(fd, &t) != 0) {
-        close(fd);
+    if (fd < 0)
         return OPT_STATE_COMMUNICATION_FAILURE;
-    }
-    cfmakeraw(&t);
-    t.c_cflag |= CLOCAL | CREAD;
-    t.c_cflag &= ~(CSIZE | CSTOPB | PARENB | PARODD | CRTSCTS);
-    t.c_cflag |= dataBits == 8 ? CS8 : CS7;
-    if (stopBits == 2)
-        t.c_cflag |= CSTOPB;
-    if (parity == 1)
-        t.c_cflag |= PARENB | PARODD;
-    else if (parity == 2)
-        t.c_cflag |= PARENB;
-    if (flowCtrl == 1)
-        t.c_iflag |= IXON | IXOFF;
-    else if (flowCtrl == 2)
-        t.c_cflag |= CRTSCTS;
-    t.c_cc[VMIN] = 1;
-    t.c_cc[VTIME] = 0;
-    cfsetispeed(&t, speed);
-    cfsetospeed(&t, speed);
-    if (tcsetattr(fd, TCSANOW, &t) != 0) {
-        close(fd);
-        return OPT_STATE_COMMUNICATION_FAILURE;
-    }
     port_fd = fd;
     return OPT_STATE_SUCCESS;
 }
@@ -236,7 +188,7 @@ uint32_t OptApi_SendCommand(const char *command, uint32_t length)
     if (command == NULL)
         return OPT_STATE_INVALID_PARAMETER;
     n = strnlen(command, length);
-    if (write_all("\x1b", 1) != 0 || write_all(command, n) != 0 || write_all("\r", 1) != 0)
+    if (write_all(port_fd, "\x1b", 1) != 0 || write_all(port_fd, command, n) != 0 || write_all(port_fd, "\r", 1) != 0)
         return OPT_STATE_COMMUNICATION_FAILURE;
     return OPT_STATE_SUCCESS;
 }

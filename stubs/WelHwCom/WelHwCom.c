@@ -28,6 +28,8 @@
 #include <time.h>
 #include <unistd.h>
 
+#include "../serial.h"
+
 #define WELHWCOM_ERR_NOTOPEN (-1)
 #define WELHWCOM_ERR_FILE (-2)
 #define WELHWCOM_ERR_TIMEOUT (-3)
@@ -55,13 +57,6 @@ static int port_fd(int id)
     return ports[id].fd - 1;
 }
 
-static long now_ms(void)
-{
-    struct timespec ts;
-    clock_gettime(CLOCK_MONOTONIC, &ts);
-    return ts.tv_sec * 1000L + ts.tv_nsec / 1000000L;
-}
-
 /* One byte within wait_ms: 1 = got it, 0 = timeout, -1 = error. */
 static int read_byte(int fd, unsigned char *c, long wait_ms)
 {
@@ -83,27 +78,9 @@ static int read_byte(int fd, unsigned char *c, long wait_ms)
     return r == 1 ? 1 : -1;
 }
 
-static int write_all(int fd, const void *data, size_t len)
-{
-    const char *p = data;
-
-    while (len > 0) {
-        ssize_t n = write(fd, p, len);
-        if (n < 0 && errno == EINTR)
-            continue;
-        if (n <= 0)
-            return -1;
-        p += n;
-        len -= (size_t)n;
-    }
-    return 0;
-}
-
 int WelHwCom_PortOpen(int Port, int baud, int DataBit, int StopBit, int parity, int FlowCtrl, int Timeout)
 {
     static const speed_t speeds[] = { B300, B600, B1200, B2400, B4800, B9600, B19200, B38400, B57600, B115200 };
-    char path[32];
-    struct termios t;
     int id, fd;
 
     if (Port < 0 || baud < 0 || baud > 9 || DataBit < 0 || DataBit > 1 || StopBit < 0 || StopBit > 1
@@ -114,36 +91,12 @@ int WelHwCom_PortOpen(int Port, int baud, int DataBit, int StopBit, int parity, 
     if (id == MAX_PORTS)
         return WELHWCOM_ERR_OTHER;
 
-    snprintf(path, sizeof path, "./COM%d", Port);
-    fd = open(path, O_RDWR | O_NOCTTY);
-    if (fd < 0)
+    /* WELHWCOM parity is 1 even, 2 odd */
+    fd = serial_open(Port, speeds[baud], DataBit == 1, StopBit == 1, parity == 0 ? 0 : 3 - parity, FlowCtrl);
+    if (fd == -1)
         return WELHWCOM_ERR_NOTOPEN;
-    if (tcgetattr(fd, &t) != 0) {
-        close(fd);
+    if (fd < 0)
         return WELHWCOM_ERR_COM;
-    }
-    cfmakeraw(&t);
-    t.c_cflag |= CLOCAL | CREAD;
-    t.c_cflag &= ~(CSIZE | CSTOPB | PARENB | PARODD | CRTSCTS);
-    t.c_cflag |= DataBit == 1 ? CS8 : CS7;
-    if (StopBit == 1)
-        t.c_cflag |= CSTOPB;
-    if (parity == 1)
-        t.c_cflag |= PARENB;
-    else if (parity == 2)
-        t.c_cflag |= PARENB | PARODD;
-    if (FlowCtrl == 1)
-        t.c_iflag |= IXON | IXOFF;
-    else if (FlowCtrl == 2)
-        t.c_cflag |= CRTSCTS;
-    t.c_cc[VMIN] = 1;
-    t.c_cc[VTIME] = 0;
-    cfsetispeed(&t, speeds[baud]);
-    cfsetospeed(&t, speeds[baud]);
-    if (tcsetattr(fd, TCSANOW, &t) != 0) {
-        close(fd);
-        return WELHWCOM_ERR_COM;
-    }
 
     ports[id].fd = fd + 1;
     ports[id].timeout_ms = Timeout * 100;

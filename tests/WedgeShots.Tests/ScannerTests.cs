@@ -89,9 +89,10 @@ namespace WedgeShots.Tests
             string[] row = WaitForRow("READ_DATA_TABLE");
 
             // The cut (from the 2nd character, fewer than 10 left) keeps the CR that the escape
-            // then drops; the saved code is the whole scan without control codes.
+            // then drops; the saved code is the whole scan without control codes, between the
+            // prefix and suffix without their key tokens.
             Assert.Contains("P-BC1two3{enter}" + Environment.NewLine, output.ToString());
-            Assert.Equal("ABC123", row[1]);
+            Assert.Equal("P-ABC123", row[1]);
             AssertPicture(row[3]);
             AssertPicture(row[4]);
             Assert.Equal("", row[5]);
