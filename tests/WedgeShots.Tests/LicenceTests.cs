@@ -1,8 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
-using System.IO;
-using System.Runtime.CompilerServices;
+using System.Text;
 using System.Windows.Forms;
 using Xunit;
 
@@ -38,9 +37,6 @@ namespace WedgeShots.Tests
             Assert.True(MainMenu.trialFlag);
             Assert.Equal("WedgeShots 評価版", menu.Text);
             Assert.Equal("0123456789ABCDEF0123456789ABCDEF01234567", IniFile.Instance.iniRead("LICENCE", "licenceKey", ""));
-            // MainMenu leaves the dialog to the GC; under Mono the message boxes it owned then
-            // fail in the finalizer when the runner exits.
-            dialog.Dispose();
             menu.Dispose();
         }
 
@@ -52,7 +48,7 @@ namespace WedgeShots.Tests
             TestSupport.ResetData();
             IniFile.Instance.iniWrite("SCANNER_CONFIG", "manufacturer", "Honeywell");
             IniFile.Instance.iniWrite("SCANNER_CONFIG", "portName", "COM7");
-            using (Process scanner = StartScanner("Honeywell", "COM7"))
+            using (Process scanner = TestSupport.StartScanner("Honeywell", "COM7", "/dev/null", new StringBuilder()))
             {
                 MainMenu menu = TestSupport.NewMainMenu();
                 TestSupport.Call(menu, "StartButton_Click", null, EventArgs.Empty);
@@ -81,23 +77,6 @@ namespace WedgeShots.Tests
                 scanner.StandardInput.Close();
                 scanner.WaitForExit(5000);
             }
-        }
-
-        /// <summary>
-        /// The scanner stand-in (stubs/scanner) on ./port, answering the maker's commands. No
-        /// picture is asked for (afterScanTakePicture is off), so it gets no image.
-        /// </summary>
-        private static Process StartScanner(string maker, string port, [CallerFilePath] string source = "")
-        {
-            string script = Path.Combine(Path.GetDirectoryName(source), "..", "..", "stubs", "scanner", "scanner_standin.py");
-            ProcessStartInfo info = new ProcessStartInfo("python3", "\"" + script + "\" --maker \"" + maker + "\" --port " + port + " --image /dev/null");
-            info.UseShellExecute = false;
-            info.RedirectStandardInput = true;
-            info.RedirectStandardOutput = true;
-            info.WorkingDirectory = Environment.CurrentDirectory;
-            Process process = Process.Start(info);
-            Console.WriteLine(process.StandardOutput.ReadLine());
-            return process;
         }
     }
 }

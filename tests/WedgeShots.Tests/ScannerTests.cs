@@ -3,10 +3,8 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
-using System.Runtime.CompilerServices;
 using System.Text;
 using System.Threading;
-using System.Threading.Tasks;
 using System.Windows.Forms;
 using Xunit;
 
@@ -162,19 +160,7 @@ namespace WedgeShots.Tests
         private void Start(string maker)
         {
             Set("SCANNER_CONFIG", "manufacturer", maker);
-            ProcessStartInfo info = new ProcessStartInfo("python3", "\"" + StandInPath() + "\" --maker \"" + maker + "\" --port COM3 --image picture.jpg")
-            {
-                WorkingDirectory = folder,
-                UseShellExecute = false,
-                RedirectStandardInput = true,
-                RedirectStandardOutput = true,
-                RedirectStandardError = true,
-            };
-            standIn = Process.Start(info);
-            standIn.ErrorDataReceived += (s, e) => { lock (standInLog) standInLog.AppendLine(e.Data); };
-            standIn.BeginErrorReadLine();
-            Task<string> ready = standIn.StandardOutput.ReadLineAsync();
-            Assert.True(ready.Wait(10000) && ready.Result.StartsWith("ready"), "stand-in did not start");
+            standIn = TestSupport.StartScanner(maker, "COM3", "picture.jpg", standInLog);
 
             menu = TestSupport.NewMainMenu();
             if (IniFile.Instance.iniRead("SCANNER_CONFIG", "autoScan", "false") == "true")
@@ -187,11 +173,6 @@ namespace WedgeShots.Tests
                 TestSupport.Call(menu, "StartButton_Click", null, EventArgs.Empty);
             }
             Assert.False(TestSupport.Get<bool>(menu, "tickEnd"), TestSupport.Get<Label>(menu, "detailLabel").Text);
-        }
-
-        private static string StandInPath([CallerFilePath] string testFile = "")
-        {
-            return Path.Combine(Path.GetDirectoryName(testFile), "../../stubs/scanner/scanner_standin.py");
         }
 
         private void Scan(string text)

@@ -1,8 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Text;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Xunit;
 
@@ -86,6 +90,28 @@ namespace WedgeShots.Tests
             MainMenu menu = null;
             Run(() => menu = new MainMenu(), form => form.Close());
             return menu;
+        }
+
+        /// <summary>
+        /// The scanner stand-in (stubs/scanner) for maker, linked at ./port in the current
+        /// folder; what it logs goes to log.
+        /// </summary>
+        public static Process StartScanner(string maker, string port, string image, StringBuilder log, [CallerFilePath] string testFile = "")
+        {
+            string script = Path.Combine(Path.GetDirectoryName(testFile), "../../stubs/scanner/scanner_standin.py");
+            ProcessStartInfo info = new ProcessStartInfo("python3", "\"" + script + "\" --maker \"" + maker + "\" --port " + port + " --image " + image)
+            {
+                UseShellExecute = false,
+                RedirectStandardInput = true,
+                RedirectStandardOutput = true,
+                RedirectStandardError = true,
+            };
+            Process scanner = Process.Start(info);
+            scanner.ErrorDataReceived += (s, e) => { lock (log) log.AppendLine(e.Data); };
+            scanner.BeginErrorReadLine();
+            Task<string> ready = scanner.StandardOutput.ReadLineAsync();
+            Assert.True(ready.Wait(10000) && ready.Result.StartsWith("ready"), "stand-in did not start");
+            return scanner;
         }
 
         public static T Get<T>(object owner, string name)
