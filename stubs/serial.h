@@ -71,5 +71,6 @@ static int serial_open(int port, speed_t speed, int dataBits8, int stopBits2, in
         close(fd);
         return -2;
     }
+    tcflush(fd, TCIOFLUSH);         /* what came while the port was closed is not read */
     return fd;
 }
