@@ -150,18 +150,22 @@ namespace WedgeShots
         //プレフィックス選択ボタン
         private void PreffixButton_Click(object sender, EventArgs e)
         {
-            ControlCodeForm.Instance.isPreffix = true;
-            ControlCodeForm.Instance.SetText(preffixTextBox.Text);
-            ControlCodeForm.Instance.Owner = this;
-            ControlCodeForm.Instance.ShowDialog();
-            ControlCodeForm.Instance.Dispose();
+            ShowControlCodeForm(true, preffixTextBox.Text);
         }
 
         //サフィックス選択ボタン
         private void SuffixButton_Click(object sender, EventArgs e)
         {
-            ControlCodeForm.Instance.isPreffix = false;
-            ControlCodeForm.Instance.SetText(suffixTextBox.Text);
+            ShowControlCodeForm(false, suffixTextBox.Text);
+        }
+
+        /// <summary>
+        /// 選択画面を開く。閉じると SetPreffix / SetSuffix で結果が返る
+        /// </summary>
+        private void ShowControlCodeForm(bool isPreffix, string text)
+        {
+            ControlCodeForm.Instance.isPreffix = isPreffix;
+            ControlCodeForm.Instance.SetText(text);
             ControlCodeForm.Instance.Owner = this;
             ControlCodeForm.Instance.ShowDialog();
             ControlCodeForm.Instance.Dispose();
