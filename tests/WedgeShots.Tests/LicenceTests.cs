@@ -40,6 +40,26 @@ namespace WedgeShots.Tests
             menu.Dispose();
         }
 
+        // J13: About opens the About dialog with the assembly's version; 閉じる closes it.
+        [Fact]
+        public void AboutShowsTheVersionAndCloses()
+        {
+            TestSupport.ResetData();
+            MainMenu menu = TestSupport.NewMainMenu();
+            Form dialog = null;
+            string version = null;
+            TestSupport.Run(() => TestSupport.Call(menu, "AboutButton_Click", null, EventArgs.Empty), form =>
+            {
+                dialog = form;
+                version = TestSupport.Get<Label>(form, "versionLabel").Text;
+                TestSupport.Get<Button>(form, "closeButton").PerformClick();
+            });
+            Assert.IsType<AboutForm>(dialog);
+            Assert.Equal("バージョン " + typeof(MainMenu).Assembly.GetName().Version, version);
+            Assert.True(dialog.IsDisposed);
+            menu.Dispose();
+        }
+
         // J10: as the trial, reading goes on until the 30th saved read, which stops reading and
         // ends the program with the trial-end message.
         [Fact]
