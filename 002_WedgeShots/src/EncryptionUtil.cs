@@ -9,7 +9,7 @@ namespace WedgeShots
     {
         public const string PASSWORD = "CHANGE_ME";
 
-        public static void Encrypt(string sInPath, string sOutPath, string sPassword)
+        public static bool Encrypt(string sInPath, string sOutPath, string sPassword)
         {
             AesCryptoServiceProvider aes = new AesCryptoServiceProvider();
 
@@ -46,11 +46,13 @@ namespace WedgeShots
             //暗号化キーの設定
             aes.Key = bteCryptKey;
 
+            FileStream fsOut = null;
+            FileStream fsIn = null;
             try
             {
                 //CryptStream生成
                 ICryptoTransform encryptor = aes.CreateEncryptor();
-                FileStream fsOut = new FileStream(sOutPath, FileMode.Create, FileAccess.Write);
+                fsOut = new FileStream(sOutPath, FileMode.Create, FileAccess.Write);
 
                 //サンプル文字列のバイト配列
                 string sSample = "SAMPLE";
@@ -59,14 +61,14 @@ namespace WedgeShots
                 //最初にsample文字列を出力する
                 fsOut.Write(bteSample, 0, 6);
 
-                //次にAESのキー情報(128bit)を出力する
-                fsOut.Write(bteCryptKey, 0, 16);
+                //次にキー情報の欄(128bit)を出力する。キーはファイルに残さず、復号時にパスワードから作る
+                fsOut.Write(new byte[16], 0, 16);
 
                 //次にIV情報(128bit)を出力する
                 fsOut.Write(bteIV, 0, 16);
 
                 CryptoStream cs = new CryptoStream(fsOut, encryptor, CryptoStreamMode.Write);
-                FileStream fsIn = new FileStream(sInPath, FileMode.Open, FileAccess.Read);
+                fsIn = new FileStream(sInPath, FileMode.Open, FileAccess.Read);
 
                 byte[] bteBuf = new byte[1024];
 
@@ -90,14 +92,21 @@ namespace WedgeShots
                 encryptor.Dispose();
 
                 fsOut.Close();
+                return true;
             }
             catch (System.Exception e)
             {
                 Console.WriteLine("[Encrypt]" + e.ToString());
+                return false;
+            }
+            finally
+            {
+                fsIn?.Close();
+                fsOut?.Close();
             }
         }
 
-        public static void Decrypt(string sInPath, string sOutPath, string sPassword)
+        public static bool Decrypt(string sInPath, string sOutPath, string sPassword)
         {
 
             AesCryptoServiceProvider aes = new AesCryptoServiceProvider();
@@ -110,19 +119,23 @@ namespace WedgeShots
             //sample文字列
             byte[] bteSample = new byte[6];
 
-            //キーのバイト配列(128bit)
+            //キーのバイト配列(128bit)。Encrypt と同じくパスワードの先頭16バイト(足りない分は0)
             byte[] bteCryptKey = new byte[16];
+            byte[] bteKey = Encoding.UTF8.GetBytes(sPassword);
+            Array.Copy(bteKey, bteCryptKey, Math.Min(bteKey.Length, 16));
             //IVのバイト配列(128bit)
             byte[] bteIV = new byte[16];
 
+            FileStream fsIn = null;
+            FileStream fsOut = null;
             try
             {
                 //ファイルから復号化するためのStreamを取得
-                FileStream fsIn = new FileStream(sInPath, FileMode.Open, FileAccess.Read);
+                fsIn = new FileStream(sInPath, FileMode.Open, FileAccess.Read);
                 //サンプルを読み取る
                 fsIn.Read(bteSample, 0, 6);
-                //キー情報を読み取る
-                fsIn.Read(bteCryptKey, 0, 16);
+                //キー情報の欄を読み飛ばす
+                fsIn.Read(new byte[16], 0, 16);
                 aes.Key = bteCryptKey;
 
                 //IV情報を読み取る
@@ -131,7 +144,7 @@ namespace WedgeShots
 
                 //CryptoStream生成
                 ICryptoTransform decryptor = aes.CreateDecryptor();
-                FileStream fsOut = new FileStream(sOutPath, FileMode.Create, FileAccess.Write);
+                fsOut = new FileStream(sOutPath, FileMode.Create, FileAccess.Write);
                 CryptoStream cs = new CryptoStream(fsOut, decryptor, CryptoStreamMode.Write);
 
                 byte[] bteBuf = new byte[1024];
@@ -157,10 +170,17 @@ namespace WedgeShots
                 decryptor.Dispose();
 
                 fsOut.Close();
+                return true;
             }
             catch (System.Exception e)
             {
                 Console.WriteLine("[Decrypt]" + e.ToString());
+                return false;
+            }
+            finally
+            {
+                fsIn?.Close();
+                fsOut?.Close();
             }
         }
     }

@@ -139,17 +139,20 @@ namespace WedgeShots
             {
                 Directory.CreateDirectory(Path.GetDirectoryName(tempFile));
                 FileUtil.DeleteFile(tempFile, false);
-                EncryptionUtil.Decrypt(pictureList[index], tempFile, "IMAGE_ENCRYPTION_KEY_PLACEHOLDER");
-                try
+                // 復号できなかった画像は表示しない
+                if (EncryptionUtil.Decrypt(pictureList[index], tempFile, "IMAGE_ENCRYPTION_KEY_PLACEHOLDER"))
                 {
-                    using (Image source = Image.FromFile(tempFile))
+                    try
                     {
-                        pictureBox.Image = new Bitmap(source);
+                        using (Image source = Image.FromFile(tempFile))
+                        {
+                            pictureBox.Image = new Bitmap(source);
+                        }
                     }
-                }
-                catch (Exception ex)
-                {
-                    Console.WriteLine("ShowPicture:" + pictureList[index] + ":" + ex.Message);
+                    catch (Exception ex)
+                    {
+                        Console.WriteLine("ShowPicture:" + pictureList[index] + ":" + ex.Message);
+                    }
                 }
                 pageLabel.Text = (index + 1) + " / " + pictureList.Count;
             }

@@ -220,7 +220,7 @@ namespace WedgeShots
             this.labelBaseQty.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.labelBaseQty.Font = new System.Drawing.Font("MS UI Gothic", 9.75F);
             this.labelBaseQty.ForeColor = System.Drawing.Color.White;
-            this.labelBaseQty.Location = new System.Drawing.Point(423, 76);
+            this.labelBaseQty.Location = new System.Drawing.Point(193, 76);
             this.labelBaseQty.Name = "labelBaseQty";
             this.labelBaseQty.Size = new System.Drawing.Size(193, 27);
             this.labelBaseQty.Text = "蔵書印 / 数量";

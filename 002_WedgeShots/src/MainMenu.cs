@@ -679,7 +679,10 @@ namespace WedgeShots
                             // call so that it runs after Send has queued its keys.
                             this.BeginInvoke(new MethodInvoker(() =>
                             {
-                                SendKeys.Send(preffix + data + suffix);
+                                // The scanned text is typed as it is: SendKeys' own characters
+                                // (+ ^ % ~ ( ) { } [ ]) are put in braces. The prefix and suffix
+                                // stay SendKeys text such as {enter}.
+                                SendKeys.Send(preffix + Regex.Replace(data, @"[+^%~(){}\[\]]", "{$0}") + suffix);
                             }));
                             this.BeginInvoke(new MethodInvoker(() =>
                             {
@@ -779,8 +782,10 @@ namespace WedgeShots
                             }
                         }
                         ///暗号化して保存
-                        EncryptionUtil.Encrypt(tempFile, saveFile, "IMAGE_ENCRYPTION_KEY_PLACEHOLDER");
-                        filePathList.Add(saveFile);
+                        if (EncryptionUtil.Encrypt(tempFile, saveFile, "IMAGE_ENCRYPTION_KEY_PLACEHOLDER"))
+                        {
+                            filePathList.Add(saveFile);
+                        }
                     }
                     else
                     {
@@ -934,7 +939,14 @@ namespace WedgeShots
                     string tempFile = MyAppSettings.GetSettingPath() + "/temp/temp" + i + ".jpg";
                     try
                     {
-                        scanner.ImageReceive(1, tempFile);
+                        // A failed transfer leaves tempFile as an earlier shot wrote it, so that
+                        // shot is skipped.
+                        string result = scanner.ImageReceive(1, tempFile);
+                        if (result != "")
+                        {
+                            Console.WriteLine(result);
+                            continue;
+                        }
                         //画像回転
                         if (pictureRotation != RotateFlipType.RotateNoneFlipNone)
                         {
@@ -950,8 +962,10 @@ namespace WedgeShots
                             }
                         }
                         ///暗号化して保存
-                        EncryptionUtil.Encrypt(tempFile, saveFile, "IMAGE_ENCRYPTION_KEY_PLACEHOLDER");
-                        filePathList.Add(saveFile);
+                        if (EncryptionUtil.Encrypt(tempFile, saveFile, "IMAGE_ENCRYPTION_KEY_PLACEHOLDER"))
+                        {
+                            filePathList.Add(saveFile);
+                        }
                     }
                     catch (Exception ex)
                     {

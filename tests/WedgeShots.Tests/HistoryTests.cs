@@ -151,6 +151,40 @@ namespace WedgeShots.Tests
             ListShowDelete("SPECIFIED_DATA_TABLE", "specifiedDisplayButton_Click", new[] { "", "" }, "指定時刻撮影履歴表示");
         }
 
+        [Fact]
+        public void PictureFileHoldsNoKeyAndFailuresAreReported()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "wedgeshots-crypt-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            string source = Path.Combine(folder, "source.png");
+            string saved = Path.Combine(folder, "saved.jpg");
+            string decrypted = Path.Combine(folder, "decrypted.png");
+            using (Bitmap bitmap = new Bitmap(8, 6))
+            {
+                bitmap.Save(source, ImageFormat.Png);
+            }
+            byte[] key = System.Text.Encoding.UTF8.GetBytes("IMAGE_ENCRYPTION");
+
+            // The file keeps an empty key field; the key comes from the password again.
+            Assert.True(EncryptionUtil.Encrypt(source, saved, "IMAGE_ENCRYPTION_KEY_PLACEHOLDER"));
+            byte[] file = File.ReadAllBytes(saved);
+            Assert.Equal(new byte[16], file.Skip(6).Take(16));
+            Assert.True(EncryptionUtil.Decrypt(saved, decrypted, "IMAGE_ENCRYPTION_KEY_PLACEHOLDER"));
+            Assert.Equal(File.ReadAllBytes(source), File.ReadAllBytes(decrypted));
+
+            // A file saved with the key in that field still opens.
+            Array.Copy(key, 0, file, 6, 16);
+            File.WriteAllBytes(saved, file);
+            Assert.True(EncryptionUtil.Decrypt(saved, decrypted, "IMAGE_ENCRYPTION_KEY_PLACEHOLDER"));
+            Assert.Equal(File.ReadAllBytes(source), File.ReadAllBytes(decrypted));
+
+            // A cut file and a missing picture are reported as failures.
+            File.WriteAllBytes(saved, file.Take(file.Length - 5).ToArray());
+            Assert.False(EncryptionUtil.Decrypt(saved, decrypted, "IMAGE_ENCRYPTION_KEY_PLACEHOLDER"));
+            Assert.False(EncryptionUtil.Encrypt(Path.Combine(folder, "missing.png"), saved, "IMAGE_ENCRYPTION_KEY_PLACEHOLDER"));
+            FileUtil.DeleteDirectory(folder);
+        }
+
         // Shows a new main window and waits until its purge leaves at most that many rows (10 s).
         private static string[][] StartAndWait(int rows)
         {

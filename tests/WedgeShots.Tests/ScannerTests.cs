@@ -3,9 +3,12 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.IO.Ports;
+using System.Reflection;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
+using WedgeShots.Scanner;
 using Xunit;
 
 namespace WedgeShots.Tests
@@ -125,6 +128,68 @@ namespace WedgeShots.Tests
             AssertPicture(row[3]);
             AssertPicture(row[4]);
             Assert.Empty(DBUtil.SelectAll("READ_DATA_TABLE"));
+
+            // A picture that fails to come is not saved in place of the one before it.
+            File.WriteAllText("picture.jpg", "not a picture");
+            menu.SpecifiedSaveImageTask();
+            Assert.Equal("", WaitForRow("SPECIFIED_DATA_TABLE", 2)[3]);
+        }
+
+        [Theory]
+        [InlineData("diBar")]
+        [InlineData("DENSO WAVE")]
+        public void PictureThatCannotBeReadIsNotSavedInPlaceOfTheLastOne(string maker)
+        {
+            Start(maker);
+            Scan("GOOD1");
+            AssertPicture(WaitForRow("READ_DATA_TABLE")[3]);
+
+            File.WriteAllText("picture.jpg", "not a picture");
+            // DENSO WAVE clears its input as it switches reading back on after the pictures.
+            Pump(1500);
+            Scan("BAD2");
+            string[] row = WaitForRow("READ_DATA_TABLE", 2);
+            Assert.Equal("BAD2", row[1]);
+            Assert.Equal("", row[3]);
+        }
+
+        /// <summary>
+        /// A diBar device whose picture reply pauses before the JPEG's first 0x00 byte, as a
+        /// serial line may deliver it in two reads.
+        /// </summary>
+        private const string PausingDiBar = @"import os, pty, sys, time, tty
+master, slave = pty.openpty()
+tty.setraw(slave)
+os.symlink(os.ttyname(slave), 'COM3')
+print('ready', flush=True)
+frame = b''
+while len(frame) < 7:
+    frame += os.read(master, 7)
+img = open('picture.jpg', 'rb').read()
+cut = img.index(0, 1)
+os.write(master, bytes([0x0A, 0x05, frame[4], 0, 0, 0, 0, 0]) + len(img).to_bytes(4, 'little') + img[:cut])
+time.sleep(0.05)
+os.write(master, img[cut:])
+sys.stdin.read()
+os.remove('COM3')
+";
+
+        [Fact]
+        public void DiBarPictureKeepsAReadThatStartsWithZero()
+        {
+            File.WriteAllText("device.py", PausingDiBar);
+            standIn = Process.Start(new ProcessStartInfo("python3", "device.py") { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true });
+            Assert.Equal("ready", standIn.StandardOutput.ReadLine());
+            // A stop in an earlier test leaves the shared token cancelled.
+            MainMenu.token = CancellationToken.None;
+            DiBarScanner scanner = new DiBarScanner();
+            scanner.ReaderInit(false);
+            using (SerialPort port = new SerialPort("COM3") { ReadTimeout = 1000 })
+            {
+                port.Open();
+                typeof(AbstractScanner).GetField("serialPort", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(scanner, port);
+                Assert.Equal("", scanner.ImageReceive(0, "received.jpg"));
+            }
         }
 
         [Fact]
@@ -191,16 +256,16 @@ namespace WedgeShots.Tests
             }
         }
 
-        private string[] WaitForRow(string tableName)
+        private string[] WaitForRow(string tableName, int count = 1)
         {
             Stopwatch watch = Stopwatch.StartNew();
             while (watch.ElapsedMilliseconds < 60000)
             {
                 Pump(100);
                 string[][] rows = DBUtil.SelectAll(tableName);
-                if (rows.Length > 0)
+                if (rows.Length >= count)
                 {
-                    return rows[0];
+                    return rows[count - 1];
                 }
             }
             lock (standInLog)
@@ -217,7 +282,7 @@ namespace WedgeShots.Tests
             Assert.True(File.Exists(path), path + output + standInLog);
             Assert.NotEqual(0xFF, File.ReadAllBytes(path)[0]);
             string decrypted = Path.Combine(folder, "decrypted.jpg");
-            EncryptionUtil.Decrypt(path, decrypted, EncryptionUtil.PASSWORD);
+            EncryptionUtil.Decrypt(path, decrypted, "IMAGE_ENCRYPTION_KEY_PLACEHOLDER");
             using (Bitmap picture = new Bitmap(decrypted))
             {
                 Assert.Equal(new Size(64, 48), picture.Size);

@@ -145,7 +145,7 @@ namespace OptoTools
         private static extern unsafe UInt32 OptApi_GetTargetImage(void* hWnd, UInt32 messageId,
             OptApi_TargetImageForR_30 imageType);
 
-        [DllImport("OptoApiLib.dll", CallingConvention = CallingConvention.Cdecl)]
+        [DllImport("OptApiDLL.dll", CallingConvention = CallingConvention.Cdecl)]
         private static extern unsafe UInt32 OptApi_GetTargetImageEx(void* hWnd, UInt32 messageId,
             OptApi_TargetImageForR_30 imageType, int nTargetNumber);
 
@@ -186,7 +186,7 @@ namespace OptoTools
             {
                 foreach (var str in strs)
                 {
-                    if (str.IndexOf(comName) > 0)
+                    if (str.IndexOf(comName) >= 0)
                     {
                         return true;
                     }
@@ -375,9 +375,10 @@ namespace OptoTools
         public Boolean IsVendorIdOpticon(string name)
         {
             // GetComPortName yields a name such as "COM12"; Substring(3) drops the "COM" prefix,
-            // leaving the port number, 12. If the name holds no COM port, the empty result makes
-            // Substring throw. Any nonzero native result counts as true.
-            return !(OptApi_IsVendorIdOpticon(Int32.Parse(GetComPortName(name).Substring(3))) == 0);
+            // leaving the port number, 12. A name that holds no COM port gives false. Any nonzero
+            // native result counts as true.
+            string comName = GetComPortName(name);
+            return comName != "" && !(OptApi_IsVendorIdOpticon(Int32.Parse(comName.Substring(3))) == 0);
         }
 
         [DllImport("OptApiDLL.dll", CallingConvention = CallingConvention.Cdecl)]

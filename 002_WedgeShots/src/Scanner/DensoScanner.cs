@@ -212,14 +212,13 @@ namespace WedgeShots.Scanner
                 {
                     using (System.Drawing.Image image = System.Drawing.Image.FromStream(new System.IO.MemoryStream(dataByte)))
                     {
-                        // A decode or save failure is only logged, and the result stays empty, so
-                        // the caller sees success.
                         image.Save(tempFileName, System.Drawing.Imaging.ImageFormat.Jpeg);  // 指定した形式で保存する。
                     }
                 }
                 catch (Exception e)
                 {
                     System.Console.WriteLine("SaveImage:" + e.ToString());
+                    result = "画像の保存に失敗";
                 }
 
             }

@@ -210,6 +210,7 @@ namespace WedgeShots.Scanner
                 catch (Exception e)
                 {
                     System.Console.WriteLine("SaveImage:" + e.ToString());
+                    result = "画像の保存に失敗";
                 }
 
             }
@@ -254,7 +255,9 @@ namespace WedgeShots.Scanner
                 byte[] receiveBuffer = new byte[this.serialPort.BytesToRead];
                 this.serialPort.Read(receiveBuffer, 0, receiveBuffer.GetLength(0));
 
-                if (receiveBuffer.GetLength(0) > 0 && receiveBuffer[0] != 0x00)
+                // A chunk that starts with 0x00 is skipped only before the header, because image
+                // bytes often start with 0x00.
+                if (receiveBuffer.GetLength(0) > 0 && (isLength || receiveBuffer[0] != 0x00))
                 {
                     // An ACK or NAK frame ends the wait before any image bytes are collected, so
                     // the array returned is empty.

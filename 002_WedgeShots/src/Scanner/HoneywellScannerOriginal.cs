@@ -216,6 +216,7 @@ namespace WedgeShots.Scanner
                 catch (Exception e)
                 {
                     System.Console.WriteLine("SaveImage:" + e.ToString());
+                    result = "画像の保存に失敗";
                 }
 
             }
@@ -317,28 +318,20 @@ namespace WedgeShots.Scanner
                     System.Threading.Thread.Sleep(COMMUNICATION_DELAY);
                     byte[] receiveData = new byte[this.serialPort.BytesToRead];
                     this.serialPort.Read(receiveData, 0, receiveData.Length);
-                    if (receiveData.Length != 0 && receiveData[0] != 0x00)
+                    // A chunk that starts with 0x00 is skipped only before any data, because
+                    // image bytes often start with 0x00.
+                    if (receiveData.Length != 0 && (receiveCharactors.Count > 0 || receiveData[0] != 0x00))
                     {
-                        // A chunk ending in 0x06 0x21 (ACK then '!') marks the end. If a chunk
-                        // shorter than two bytes arrives, the index throws, the exception is
-                        // caught, and the empty array is returned.
-                        if (receiveData[receiveData.Length - 2] == 0x06 && receiveData[receiveData.Length - 1] == 0x21)
+                        receiveCharactors.AddRange(receiveData);
+                        // The bytes received so far ending in 0x06 0x21 (ACK then '!') mark the
+                        // end, even when those two came in separate polls.
+                        int count = receiveCharactors.Count;
+                        if (count >= 2 && receiveCharactors[count - 2] == 0x06 && receiveCharactors[count - 1] == 0x21)
                         {
-                            // The trailing command.Length+2 bytes are dropped from the final chunk
-                            // as the echoed command plus ACK and '!'. For IMGSHP0P that is 8+2 =
-                            // 10 bytes.
-                            for (int i = 0; i < (receiveData.Length - (command.Length + 2)); i++)
-                            {
-                                receiveCharactors.Add(receiveData[i]);
-                            }
-                            data = receiveCharactors.ToArray();
+                            // The trailing command.Length+2 bytes are dropped as the echoed
+                            // command plus ACK and '!'. For IMGSHP0P that is 8+2 = 10 bytes.
+                            data = receiveCharactors.GetRange(0, count - (command.Length + 2)).ToArray();
                             break;
-                        }
-                        else
-                        {
-                            // Earlier chunks are kept whole. Only the final chunk has its tail
-                            // trimmed.
-                            receiveCharactors.AddRange(receiveData);
                         }
                     }
                     else

@@ -426,7 +426,7 @@ namespace WedgeShots.Scanner
                 try
                 {
                     // The captured bytes are decoded and saved as JPEG. A decode or save failure
-                    // is only logged, so the method still returns "" as success.
+                    // returns an error text, as a failed capture does.
                     using (Image image = Image.FromStream(new System.IO.MemoryStream(imageBuffer)))
                     { 
                         image.Save(tempFileName, System.Drawing.Imaging.ImageFormat.Jpeg);
@@ -435,6 +435,7 @@ namespace WedgeShots.Scanner
                 catch (Exception e)
                 {
                     Console.WriteLine("SaveImage:" + e.ToString());
+                    returnValue = "画像の保存に失敗";
                 }
             }
             else
