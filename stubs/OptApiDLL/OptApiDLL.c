@@ -1,7 +1,7 @@
 /*
  * OptApiDLL: a replacement of our own for the scanner maker's native OptApiDLL.dll, written from
- * its callers (002_WedgeShots/src/OptoTools/OptApiDLL_IF.cs, reached from
- * 002_WedgeShots/src/Scanner/OpticonScanner.cs and from OptApiDLL_IF's constructor and finalizer).
+ * its callers (WedgeShots/src/OptoTools/OptApiDLL_IF.cs, reached from
+ * WedgeShots/src/Scanner/OpticonScanner.cs and from OptApiDLL_IF's constructor and finalizer).
  * Only the functions those callers reach are here; all are cdecl. Mono loads it as
  * libOptApiDLL.so from the folder of the exe.
  *

@@ -1,6 +1,6 @@
 /*
  * WelHwCom: a replacement of our own for the scanner maker's native WelHwCom.dll, written from its
- * caller (002_WedgeShots/src/Scanner/HoneywellScanner.cs). Only the functions that caller uses are
+ * caller (WedgeShots/src/Scanner/HoneywellScanner.cs). Only the functions that caller uses are
  * here. Mono loads it as libWelHwCom.so from the folder of the exe.
  *
  * Port: WelHwCom_PortOpen(n, ...) opens the file "./COM<n>" (relative to the working directory) as

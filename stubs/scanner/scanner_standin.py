@@ -1,6 +1,6 @@
 #!/usr/bin/env python3
 """Stand-in for a serial barcode scanner: a small replacement of our own, written from its callers
-(the drivers in 002_WedgeShots/src/Scanner and the native stand-ins under stubs/). A scanner is a
+(the drivers in WedgeShots/src/Scanner and the native stand-ins under stubs/). A scanner is a
 device; this plain program plays one over a pty so the drivers can run.
 
 Run:  python3 stubs/scanner/scanner_standin.py --maker MAKER --port COM3 --image picture.jpg
