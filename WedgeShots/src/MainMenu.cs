@@ -426,7 +426,7 @@ namespace WedgeShots
             for (int i = 0; i < 128; i++)
             {
                 string controlCode = "<" + i.ToString("X2") + ">";
-                data = data.Replace(controlCode, ((char)Convert.ToInt32(i.ToString("X2"), 16)).ToString());
+                data = data.Replace(controlCode, ((char)i).ToString());
             }
             return data;
         }

@@ -91,10 +91,10 @@ namespace OptoTools
             _stopBits = stopBits;
             _flowCtrl = flowCtrl;
             _vcpFlag = vcpFlag;
-            // Each int setting is cast through UInt32 into the driver's enum type. The caller must
-            // pass values the enum defines.
-            return OptApi_Open(_port, _baudrate, (OptApi_DataBit) (UInt32) _dataBits, (OptApi_Parity) (UInt32) _parity,
-                (OptApi_StopBit) (UInt32) _stopBits, (OptApi_FlowCtrl) (UInt32) _flowCtrl, Convert.ToInt32(_vcpFlag));
+            // Each int setting is cast into the driver's enum type. The caller must pass values the
+            // enum defines.
+            return OptApi_Open(_port, _baudrate, (OptApi_DataBit) _dataBits, (OptApi_Parity) _parity,
+                (OptApi_StopBit) _stopBits, (OptApi_FlowCtrl) _flowCtrl, Convert.ToInt32(_vcpFlag));
         }
 
         [DllImport("OptApiDLL.dll", CallingConvention = CallingConvention.Cdecl)]

@@ -62,10 +62,6 @@ namespace WedgeShots.Scanner
                 this.serialPort.DiscardInBuffer();
                 this.serialPort.DiscardOutBuffer();
 
-                var tmp = this.isReadBuzzer;
-                var tmp2 = this.isReadAiming;
-                var tmp3 = this.isReadLed;
-                
                 // The read mode is compared by its exact display string. Any other value,
                 // including empty, is treated as trigger mode.
                 if (this.readMode == "オートトリガ")
@@ -122,7 +118,7 @@ namespace WedgeShots.Scanner
                 // Right after taking a picture the scanner is not usable yet. Auto-trigger
                 // therefore always waits before sending R: 500 ms after a picture, 1000 ms
                 // otherwise.
-                if (this.isAfterScanTakePicture == true)
+                if (this.isAfterScanTakePicture)
                 {
                     //撮影直後はスキャナが使えないので待ち時間を追加
                     System.Threading.Thread.Sleep(500);
