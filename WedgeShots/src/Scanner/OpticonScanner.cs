@@ -230,17 +230,17 @@ namespace WedgeShots.Scanner
             try
             {
                 // Zero means the port opened; any other result is reported as an open failure.
-                if (optoIF.Open(port, speed, 8, 0, 1, 0, true) == 0)
+                if (optoIF.Open(port, speed, (int) OptApi_DataBit.OPT_DATABIT_8, (int) OptApi_Parity.OPT_PARITY_NONE,
+                    (int) OptApi_StopBit.OPT_STOPBIT_1, (int) OptApi_FlowCtrl.OPT_FLOWCTRL_NONE, true) == 0)
                 {
                     imgProperty = new ImgProperty();
                     // The current settings are read first so that fields not overwritten below
                     // keep the scanner's own values.
                     optoIF.GetImageProperty(ref imgProperty);
-                    imgProperty.subSampHori = 1;
-                    imgProperty.subSampVert = 1;
-                    imgProperty.imageBits = 8;
-                    // A value of 1 is OPT_IMGFMT_JPG, and 8 bits matches OPT_IMGBITS_8.
-                    imgProperty.imageFormat = 1;
+                    imgProperty.subSampHori = (int) OptApi_SubSamp.OPT_SUBSAMP_NORMAL;
+                    imgProperty.subSampVert = (int) OptApi_SubSamp.OPT_SUBSAMP_NORMAL;
+                    imgProperty.imageBits = (int) OptApi_ImgBits.OPT_IMGBITS_8;
+                    imgProperty.imageFormat = (int) OptApi_ImgFormat.OPT_IMGFMT_JPG;
                     imgProperty.jpegQuality = 60;
                     optoIF.SetImageProperty(ref imgProperty);
 
@@ -374,7 +374,7 @@ namespace WedgeShots.Scanner
             {
                 // One byte is kept free below the buffer size, with carriage return as the
                 // terminator and a 1000 ms timeout. A zero length leaves the result as "".
-                optoIF.ReadBuff(receiveArray, (uint)(BYTE_ARRAY_SIZE - 1), out barcodeLength, "\r", 1000);
+                optoIF.ReadBuff(receiveArray, BYTE_ARRAY_SIZE - 1, out barcodeLength, "\r", 1000);
                 if(barcodeLength > 0)
                 {
                     byte[] barcodeByteArray = new byte[barcodeLength];
@@ -401,7 +401,7 @@ namespace WedgeShots.Scanner
             // Two attempts in total, each using handle and a 10000 ms timeout; handle must be set
             // by the caller beforehand.
             uint captureRes = optoIF.ManualShootImage(handle,
-                                                     1025,
+                                                     OptApiDLL_IF.WM_CNTUP,
                                                      OptApi_ShootTriggerType.OPT_SHOOT_TRIGGER_AUTO,
                                                      10000);
 
@@ -410,7 +410,7 @@ namespace WedgeShots.Scanner
             {
                 Console.WriteLine("画像受信に失敗1回目");
                 captureRes = optoIF.ManualShootImage(handle,
-                                                    1025,
+                                                    OptApiDLL_IF.WM_CNTUP,
                                                     OptApi_ShootTriggerType.OPT_SHOOT_TRIGGER_AUTO,
                                                     10000);
             }
