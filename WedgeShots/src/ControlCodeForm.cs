@@ -32,19 +32,19 @@ namespace WedgeShots
 
         private void ControlCodeForm_Load(object sender, EventArgs e)
         {
-            for (int col = 0; col < controlCodes.Length; col++)
+            for (int row = 0; row < controlCodes.Length; row++)
             {
-                for (int row = 0; row < controlCodes[col].Length; row++)
+                for (int col = 0; col < controlCodes[row].Length; col++)
                 {
                     Label label = new Label();
                     label.AutoSize = false;
-                    label.Text = controlCodes[col][row];
+                    label.Text = controlCodes[row][col];
                     label.Font = new Font(new FontFamily(GenericFontFamilies.Serif), 11.0f);
                     label.TextAlign = ContentAlignment.MiddleCenter;
                     label.Anchor = AnchorStyles.None;
-                    label.Name = controlOutputs[col][row];
+                    label.Name = controlOutputs[row][col];
                     label.Click += new EventHandler(label_Click);
-                    this.tableLayoutPanel.Controls.Add(label, row, col);
+                    this.tableLayoutPanel.Controls.Add(label, col, row);
                 }
             }
             this.controlTextBox.Select(this.controlTextBox.Text.Length, 0);

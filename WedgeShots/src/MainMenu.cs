@@ -279,10 +279,10 @@ namespace WedgeShots
             string[] sendkeysArray = { "{f1}", "{f2}", "{f3}", "{f4}", "{f5}", "{f6}", "{f7}", "{f8}", "{f9}", "{f10}", "{f11}", "{f12}", "{f13}", "{f14}", "{f15}", "{f16}", "{bs}", "{capslock}", "{delete}", "{end}", "{enter}", "{esc}", "{home}", "{ins}", "{numlock}", "{pgdn}", "{pgup}", "{prtsc}", "{scrolllock}", "{tab}", "{up}", "{right}", "{left}", "{down}" };
             preffixForSave = preffix;
             suffixForSave = suffix;
-            foreach (string i in sendkeysArray)
+            foreach (string sendkey in sendkeysArray)
             {
-                preffixForSave = preffixForSave.Replace(i, "");
-                suffixForSave = suffixForSave.Replace(i, "");
+                preffixForSave = preffixForSave.Replace(sendkey, "");
+                suffixForSave = suffixForSave.Replace(sendkey, "");
             }
 
             //置換文字の設定

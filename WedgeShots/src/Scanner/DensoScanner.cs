@@ -248,19 +248,19 @@ namespace WedgeShots.Scanner
 
             // Receive blocks until the transfer completes or aborts. receiveData is set only by
             // Completed, so an abort returns the empty array.
-            var c = new XModemCommunicator { Port = this.serialPort };
-            c.Completed += (s, e) =>
+            var communicator = new XModemCommunicator { Port = this.serialPort };
+            communicator.Completed += (s, e) =>
             {
                 receiveData = e.Data.ToArray();
                 System.Console.WriteLine("XModemCommunicator Operation Completed");
 
             };
-            c.Aborted += (s, e) =>
+            communicator.Aborted += (s, e) =>
             {
                 System.Console.WriteLine("XModemCommunicator Operation Aborted");
             };
             System.Console.WriteLine("画像受信処理開始");
-            c.Receive();
+            communicator.Receive();
             System.Console.WriteLine("画像受信処理終了");
 
             return receiveData;

@@ -227,13 +227,13 @@ namespace WedgeShots.Scanner
             byte dwLength = 0x05;
             byte dwModuleId = 0x18;
             // The checksum makes the 16-bit sum of all five bytes plus the checksum wrap to zero.
-            // For example, C0/09/01 sums to 5+0x18+0xC0+9+1 = 0xE7, so a = 0xFF19, h1 = 0xFF, h2 =
-            // 0x19.
-            int a = (0x10000 - (dwLength + dwModuleId + dwOpId + dwOpCode + dwData));
-            byte h1 = (byte)(a >> 8);
-            byte h2 = (byte)(a & 0xff);
+            // For example, C0/09/01 sums to 5+0x18+0xC0+9+1 = 0xE7, so checksum = 0xFF19,
+            // checksumHigh = 0xFF, checksumLow = 0x19.
+            int checksum = (0x10000 - (dwLength + dwModuleId + dwOpId + dwOpCode + dwData));
+            byte checksumHigh = (byte)(checksum >> 8);
+            byte checksumLow = (byte)(checksum & 0xff);
 
-            byte[] data = new byte[] { dwLength, dwModuleId, dwOpId, dwOpCode, dwData, h1, h2 };
+            byte[] data = new byte[] { dwLength, dwModuleId, dwOpId, dwOpCode, dwData, checksumHigh, checksumLow };
             this.serialPort.DiscardInBuffer();
             this.serialPort.DiscardOutBuffer();
             this.serialPort.Write(data, 0, data.Length);
@@ -285,9 +285,9 @@ namespace WedgeShots.Scanner
 
                             if (receiveBuffer.Length >= 13)
                             {
-                                byte[] data2 = new byte[receiveBuffer.GetLength(0) - 12];
-                                Array.Copy(receiveBuffer, 12, data2, 0, receiveBuffer.GetLength(0) - 12);
-                                receiveCharactors = receiveCharactors.Concat(data2).ToArray();
+                                byte[] imageBytes = new byte[receiveBuffer.GetLength(0) - 12];
+                                Array.Copy(receiveBuffer, 12, imageBytes, 0, receiveBuffer.GetLength(0) - 12);
+                                receiveCharactors = receiveCharactors.Concat(imageBytes).ToArray();
                                 totalLength = receiveCharactors.GetLength(0);
                                 System.Console.Write("nowTotalLength:" + totalLength + ",");
                             }
@@ -350,11 +350,11 @@ namespace WedgeShots.Scanner
             {
                 byte dwLength = 0x05;
                 byte dwModuleId = 0x18;
-                int a = (0x10000 - (dwLength + dwModuleId + dwOpId + dwOpCode + dwData));
-                byte h1 = (byte)(a >> 8);
-                byte h2 = (byte)(a & 0xff);
+                int checksum = (0x10000 - (dwLength + dwModuleId + dwOpId + dwOpCode + dwData));
+                byte checksumHigh = (byte)(checksum >> 8);
+                byte checksumLow = (byte)(checksum & 0xff);
 
-                byte[] data = new byte[] { dwLength, dwModuleId, dwOpId, dwOpCode, dwData, h1, h2 };
+                byte[] data = new byte[] { dwLength, dwModuleId, dwOpId, dwOpCode, dwData, checksumHigh, checksumLow };
                 // Input is cleared before sending so the first non-zero chunk read afterwards is
                 // taken as this command's reply.
                 this.serialPort.DiscardInBuffer();

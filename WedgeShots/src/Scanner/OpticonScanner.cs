@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 using System.Drawing;
 using OptoTools;
 
-#region ポーラライズ列挙型
+#region OptApi列挙型
 
 /// <summary>
 /// データビット
