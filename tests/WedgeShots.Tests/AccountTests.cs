@@ -8,7 +8,7 @@ namespace WedgeShots.Tests
 {
     public class AccountTests
     {
-        // J2 + J3 from a fresh data folder: the first account is the owner, then a sub; the sub
+        // From a fresh data folder: the first account is the owner, then a sub; the sub
         // gets 設定 but not アカウント管理, the owner everything; ログアウト returns to the start;
         // the owner deletes the sub.
         [Fact]

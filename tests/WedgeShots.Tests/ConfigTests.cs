@@ -7,7 +7,7 @@ using Xunit;
 namespace WedgeShots.Tests
 {
     /// <summary>
-    /// J4 settings: ConfigForm as MainMenu's 設定 button opens it, and the prefix/suffix picker.
+    /// Settings: ConfigForm as MainMenu's 設定 button opens it, and the prefix/suffix picker.
     /// </summary>
     public class ConfigTests
     {

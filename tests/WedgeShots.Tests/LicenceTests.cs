@@ -9,7 +9,7 @@ namespace WedgeShots.Tests
 {
     public class LicenceTests
     {
-        // J1: a stored key that is not this machine's brings the licence dialog at the start; a
+        // A stored key that is not this machine's brings the licence dialog at the start; a
         // wrong or empty key is refused there, and going on as the trial keeps trialFlag.
         [Fact]
         public void WrongKeyIsRefusedAndTheProgramStartsAsTrial()
@@ -40,7 +40,7 @@ namespace WedgeShots.Tests
             menu.Dispose();
         }
 
-        // J13: About opens the About dialog with the assembly's version; 閉じる closes it.
+        // About opens the About dialog with the assembly's version; 閉じる closes it.
         [Fact]
         public void AboutShowsTheVersionAndCloses()
         {
@@ -60,7 +60,7 @@ namespace WedgeShots.Tests
             menu.Dispose();
         }
 
-        // J10: as the trial, reading goes on until the 30th saved read, which stops reading and
+        // As the trial, reading goes on until the 30th saved read, which stops reading and
         // ends the program with the trial-end message.
         [Fact]
         public void ThirtiethReadEndsTheTrial()
