@@ -452,7 +452,7 @@ namespace WedgeShots.Scanner
         }
 
         /// <summary>
-        /// CommonSendの応答を受信しない版
+        /// CommandSendの応答を受信しない版
         /// </summary>
         private void CommandSendWithoutReceive(String Command)
         {
