@@ -781,7 +781,7 @@ namespace WedgeShots
                                 img.Save(tempFile, System.Drawing.Imaging.ImageFormat.Jpeg);
                             }
                         }
-                        ///暗号化して保存
+                        //暗号化して保存
                         if (EncryptionUtil.Encrypt(tempFile, saveFile, "IMAGE_ENCRYPTION_KEY_PLACEHOLDER"))
                         {
                             filePathList.Add(saveFile);
@@ -961,7 +961,7 @@ namespace WedgeShots
                                 img.Save(tempFile, System.Drawing.Imaging.ImageFormat.Jpeg);
                             }
                         }
-                        ///暗号化して保存
+                        //暗号化して保存
                         if (EncryptionUtil.Encrypt(tempFile, saveFile, "IMAGE_ENCRYPTION_KEY_PLACEHOLDER"))
                         {
                             filePathList.Add(saveFile);
